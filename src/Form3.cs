@@ -1,0 +1,5 @@
+namespace wyglad;
+
+public class Form3 : System.Windows.Forms.Form
+{
+}

@@ -1,0 +1,5 @@
+namespace wyglad;
+
+public class Form5 : System.Windows.Forms.Form
+{
+}
