@@ -145,7 +145,7 @@ public class cal_ustTests : IDisposable
 	{
 		Form1 form1 = new Form1();
 		cal_ust cal = Otworz(form1);
-		Nacisnij(cal, "guzik", 3);
+		Nacisnij(cal, "guzik", 6);
 		Odpowiedz(DialogResult.No);
 		Nacisnij(cal, "button3");
 		Assert.False(cal.Visible);
