@@ -137,9 +137,10 @@ public class cal_ust : Form
 
 	private void panel1_Paint(object sender, PaintEventArgs e)
 	{
-		Font font = new System.Drawing.Font("Tahoma", 24f, FontStyle.Bold);
+		using Font font = new System.Drawing.Font("Tahoma", 24f, FontStyle.Bold);
+		using System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(System.Drawing.Color.White);
 		Graphics graphics = e.Graphics;
-		graphics.DrawString("Korekcja wskazań", font, new System.Drawing.SolidBrush(System.Drawing.Color.White), 5f, 0f);
+		graphics.DrawString("Korekcja wskazań", font, brush, 5f, 0f);
 	}
 
 	/// <summary>
