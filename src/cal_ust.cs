@@ -29,9 +29,9 @@ public class cal_ust : Form
 
 	public Form1 BaseForm1;
 
-	public Form3 BasForm3;
+	public Form3 BaseForm3;
 
-	public Form5 BasForm5;
+	public Form5 BaseForm5;
 
 	public double ile = 0.0;
 
