@@ -23,7 +23,7 @@ public class cal_ust : Form
 
 	private System.Windows.Forms.Timer timer2;
 
-	private bool flag = false;
+	private bool wdol = false;
 
 	public TextBox textBox1;
 
@@ -161,7 +161,7 @@ public class cal_ust : Form
 
 	private void timer2_Tick(object sender, EventArgs e)
 	{
-		if (flag)
+		if (wdol)
 		{
 			// Clamps at zero: 0.01 steps down to 0.0, never below.
 			if (ile >= 0.02)
@@ -204,7 +204,7 @@ public class cal_ust : Form
 		// Click still adds the single step. The timer only adds repeats if the button is held past
 		// one second.
 		timer1.Enabled = true;
-		flag = false;
+		wdol = false;
 	}
 
 	private void guzik_MouseUp(object sender, MouseEventArgs e)
@@ -217,7 +217,7 @@ public class cal_ust : Form
 	private void button2_MouseDown(object sender, MouseEventArgs e)
 	{
 		timer1.Enabled = true;
-		flag = true;
+		wdol = true;
 	}
 
 	private void button2_MouseUp(object sender, MouseEventArgs e)
