@@ -11,7 +11,7 @@ public class Form1 : Form
 
 	public cal_ust korekcja;
 
-	public double mnoznikremaining;
+	public double mnoznik;
 
 	private string ustawienia = Path.Combine(Application.StartupPath, "ustawienia.txt");
 
@@ -38,7 +38,7 @@ public class Form1 : Form
 		InitializeComponent();
 		if (File.Exists(ustawienia))
 		{
-			mnoznikremaining = double.Parse(File.ReadAllText(ustawienia), CultureInfo.InvariantCulture);
+			mnoznik = double.Parse(File.ReadAllText(ustawienia), CultureInfo.InvariantCulture);
 		}
 		korekcja = new cal_ust();
 		korekcja.BaseForm1 = this;
@@ -46,7 +46,7 @@ public class Form1 : Form
 
 	public void zapisz()
 	{
-		File.WriteAllText(ustawienia, mnoznikremaining.ToString("R", CultureInfo.InvariantCulture));
+		File.WriteAllText(ustawienia, mnoznik.ToString("R", CultureInfo.InvariantCulture));
 	}
 
 	private void button1_Click(object sender, EventArgs e)

@@ -231,7 +231,7 @@ public class cal_ust : Form
 		if (MessageBox.Show("Zapisać korektę?", "Kalibracja", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
 		{
 			// Set before zapisz so the stored value is the new one.
-			BaseForm1.mnoznikremaining = ile;
+			BaseForm1.mnoznik = ile;
 			BaseForm1.zapisz();
 			Hide();
 		}
@@ -245,7 +245,7 @@ public class cal_ust : Form
 	{
 		// BaseForm1 must be assigned before the first Show. Load does not run again after Hide and
 		// a later Show.
-		ile = BaseForm1.mnoznikremaining;
+		ile = BaseForm1.mnoznik;
 		textBox1.Text = ile.ToString();
 	}
 }

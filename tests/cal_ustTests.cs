@@ -86,7 +86,7 @@ public class cal_ustTests : IDisposable
 	[Fact]
 	public void Start_reads_the_settings_file_and_Korekcja_shows_it_under_a_white_header()
 	{
-		Assert.Equal(0.0, new Form1().mnoznikremaining);
+		Assert.Equal(0.0, new Form1().mnoznik);
 		File.WriteAllText(ustawienia, "1.25");
 		cal_ust cal = Otworz(new Form1());
 		Assert.True(cal.Visible);
@@ -108,7 +108,7 @@ public class cal_ustTests : IDisposable
 	[Fact]
 	public void Down_takes_off_one_hundredth_and_stays_at_zero()
 	{
-		cal_ust cal = Otworz(new Form1 { mnoznikremaining = 0.02 });
+		cal_ust cal = Otworz(new Form1 { mnoznik = 0.02 });
 		Nacisnij(cal, "button2");
 		Assert.Equal(0.01.ToString(), Pokazane(cal));
 		Nacisnij(cal, "button2", 2);
@@ -124,7 +124,7 @@ public class cal_ustTests : IDisposable
 		Assert.True(potrzymaniu > 0.025, potrzymaniu.ToString());
 		Czekaj(300);
 		Assert.Equal(potrzymaniu.ToString(), Pokazane(cal));
-		cal = Otworz(new Form1 { mnoznikremaining = 0.01 });
+		cal = Otworz(new Form1 { mnoznik = 0.01 });
 		Mysz(cal.Controls["button2"], "OnMouseDown");
 		Czekaj(1600);
 		Assert.Equal(0.0.ToString(), Pokazane(cal));
@@ -149,14 +149,14 @@ public class cal_ustTests : IDisposable
 		Odpowiedz(DialogResult.No);
 		Nacisnij(cal, "button3");
 		Assert.False(cal.Visible);
-		Assert.Equal(0.0, form1.mnoznikremaining);
+		Assert.Equal(0.0, form1.mnoznik);
 		Assert.False(File.Exists(ustawienia));
 		Otworz(form1);
 		Odpowiedz(DialogResult.Yes);
 		Nacisnij(cal, "button3");
 		Assert.False(cal.Visible);
-		Assert.Equal(cal.ile, form1.mnoznikremaining);
-		Assert.Equal(cal.ile, new Form1().mnoznikremaining);
+		Assert.Equal(cal.ile, form1.mnoznik);
+		Assert.Equal(cal.ile, new Form1().mnoznik);
 	}
 
 	[Fact]
@@ -167,7 +167,7 @@ public class cal_ustTests : IDisposable
 		Nacisnij(cal, "guzik");
 		Wywolaj(cal.Controls["panel1"], "OnDoubleClick", EventArgs.Empty);
 		Assert.False(cal.Visible);
-		Assert.Equal(0.0, form1.mnoznikremaining);
+		Assert.Equal(0.0, form1.mnoznik);
 	}
 
 	[Fact]
