@@ -139,8 +139,7 @@ public class cal_ust : Form
 	{
 		using Font font = new System.Drawing.Font("Tahoma", 24f, FontStyle.Bold);
 		using System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(System.Drawing.Color.White);
-		Graphics graphics = e.Graphics;
-		graphics.DrawString("Korekcja wskazań", font, brush, 5f, 0f);
+		e.Graphics.DrawString("Korekcja wskazań", font, brush, 5f, 0f);
 	}
 
 	/// <summary>

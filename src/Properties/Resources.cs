@@ -18,10 +18,9 @@ internal class Resources
             if (resMgr == null)
             {
                 // Created lazily on first access and reused afterwards.
-                global::System.Resources.ResourceManager resMgr2 = new global::System.Resources.ResourceManager("wyglad.Properties.Resources", typeof(wyglad.Properties.Resources).Assembly);
                 // The base name must match the embedded .resources name, or every lookup fails at
                 // run time.
-                resMgr = resMgr2;
+                resMgr = new global::System.Resources.ResourceManager("wyglad.Properties.Resources", typeof(wyglad.Properties.Resources).Assembly);
             }
             return resMgr;
         }
